@@ -1,0 +1,17 @@
+using GarreRia.Core.Interface;
+using GarreRia.Core.Communication.Data;
+
+namespace GarreRia.Core.Communication.DataParser
+{
+    class ProductLinesParser : IDataParser
+    {
+        /// <summary>
+        /// Returns a ProductLinesInfo as object; callers must cast it back.
+        /// </summary>
+        public object ParseResponseString(string responseString)
+        {
+            var plInfo = Utility.Helper.DeserializeJsonString<ProductLinesInfo>(responseString);
+            return plInfo;
+        }
+    }
+}
