@@ -1,4 +1,11 @@
 using System;
+using System.Threading;
+using GarreRia.Core.Communication;
+using GarreRia.Core.Communication.Data;
+using GarreRia.Core.Communication.DataParser;
+using GarreRia.Core.Model;
+using GarreRia.Core.Packages;
+using GarreRia.Core.Utility;
 using JsonFilePersister;
 using JsonFilePersister.Model;
 
@@ -6,7 +13,8 @@ namespace Example
 {
     /// <summary>
     /// Runs the parts as a host program would. "device IN OUT" reads a device file, prints it and
-    /// writes a copy of it.
+    /// writes a copy of it. "remote URL USER SID SECONDS" registers with the remote-debugging server,
+    /// creates a room and prints every push it gets for that many seconds.
     /// </summary>
     internal static class Program
     {
@@ -16,7 +24,13 @@ namespace Example
             {
                 return RunDevice(args[1], args[2]);
             }
+            int seconds;
+            if (args.Length == 5 && args[0] == "remote" && int.TryParse(args[4], out seconds))
+            {
+                return RunRemote(args[1], args[2], args[3], seconds);
+            }
             Console.WriteLine("usage: Example.exe device IN.json OUT.json");
+            Console.WriteLine("       Example.exe remote URL USER SID SECONDS");
             return 2;
         }
 
@@ -46,6 +60,42 @@ namespace Example
 
             JsonFileWriter.Write(outputPath, device);
             Console.WriteLine("written to " + outputPath);
+            return 0;
+        }
+
+        private static int RunRemote(string url, string userId, string sid, int seconds)
+        {
+            using (var client = new WebSocketClient(url))
+            {
+                ActivePushMsgManager pushes = client.ActivePushMsgMgr;
+                pushes.CommandHandler += (sender, e) => Console.WriteLine("command push: " + e.PushMsg);
+                pushes.AssistanceHandler += (sender, e) => Console.WriteLine("assistance push: " + e.PushMsg);
+                pushes.InviteExpertHandler += (sender, e) => Console.WriteLine("invitation push: " + e.PushMsg);
+                pushes.KickHandler += (sender, e) => Console.WriteLine("kick push: " + e.PushMsg);
+                pushes.NotificationHandler += (sender, e) => Console.WriteLine("notification push: " + e.PushMsg);
+                client.OnErrorEvent += message => Console.WriteLine("error: " + message);
+
+                client.Connect();
+                if (!client.ConnectState)
+                {
+                    Console.WriteLine("not connected to " + url);
+                    return 1;
+                }
+                client.LoginInfo = new LoginDataInfo { UserId = userId, UserName = userId };
+
+                var register = new RegisterRequestInfo(userId, sid);
+                client.AddPacketGroup(new PackageGroup(register.Id, new RegistDataParser(), reply =>
+                {
+                    var response = reply as RegisterResponseInfo;
+                    Console.WriteLine(response == null
+                        ? "register: no reply"
+                        : "register reply: code " + response.Content.Code + ", " + response.Content.Msg);
+                }, 5000));
+                client.Send(Helper.SerializeToJsonString(register));
+                client.Send(Helper.SerializeToJsonString(new CreateRoomRequestInfo(userId, "customer")));
+
+                Thread.Sleep(TimeSpan.FromSeconds(seconds));
+            }
             return 0;
         }
 

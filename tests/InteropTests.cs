@@ -19,6 +19,7 @@ namespace ServoDriveClient.Tests
             var fft = new EvbevioFFTChannelControl.Interface1.IFFTChannelInfoProxy();
             var channel = new RenroTia.Interface1.IChannelInfoProxy();
             var parameter = new EvbevioOscChannelParameterControl.Interface1.IChannelParameterInfoProxy();
+            var remote = new GarreRia.Core.Structure.IRemoteCommunicationCallback();
 
             var wrappers = new Tuple<IDisposable, string>[]
             {
@@ -28,6 +29,7 @@ namespace ServoDriveClient.Tests
                 Tuple.Create<IDisposable, string>(new FFTChannelControlInteropEx.FFTChannelControlInterop(&fft), "m_pProxy"),
                 Tuple.Create<IDisposable, string>(new ChannelControlInteropEx.ChannelControlInterop(&channel), "m_pProxy"),
                 Tuple.Create<IDisposable, string>(new ChannelParameterControlInteropEx.ChannelParameterControlInterop(&parameter), "m_pProxy"),
+                Tuple.Create<IDisposable, string>(new RemoteCommunicationInteropEx.CommunicationInterop(&remote), "m_pCallback"),
             };
 
             foreach (var wrapper in wrappers)

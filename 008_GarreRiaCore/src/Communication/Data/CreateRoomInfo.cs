@@ -124,4 +124,12 @@ namespace GarreRia.Core.Communication.Data
             return !ret;
         }
     }
+
+    /// <summary>
+    /// 创建的调试房间信息: the same room_id, room_name and room_pwd as an invitation's room.
+    /// </summary>
+    [DataContract, Serializable]
+    internal class CreateRoomResponseContentData : InviteExpertRoomInfo
+    {
+    }
 }

@@ -4,7 +4,7 @@ using System;
 
 namespace JsonFilePersister.Utility
 {
-    internal static class Helper
+    public static class Helper
     {
         #region Public Methods
 
