@@ -1,11 +1,17 @@
 using System;
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading;
+using DriverInstallationWizard.Pages;
+using DriverInstallationWizard.ViewModel;
+using DriverInstallationWizard.ViewModel.SpeedMode;
 using GarreRia.Core.Communication;
 using GarreRia.Core.Communication.Data;
 using GarreRia.Core.Communication.DataParser;
 using GarreRia.Core.Model;
 using GarreRia.Core.Packages;
 using GarreRia.Core.Utility;
+using InoFunctionDiagramControl.Interface;
 using JsonFilePersister;
 using JsonFilePersister.Model;
 
@@ -14,7 +20,8 @@ namespace Example
     /// <summary>
     /// Runs the parts as a host program would. "device IN OUT" reads a device file, prints it and
     /// writes a copy of it. "remote URL USER SID SECONDS" registers with the remote-debugging server,
-    /// creates a room and prints every push it gets for that many seconds.
+    /// creates a room and prints every push it gets for that many seconds. "wizard" plays the setup
+    /// wizard's caller over a few drive variables and prints what the steps hand on.
     /// </summary>
     internal static class Program
     {
@@ -29,8 +36,13 @@ namespace Example
             {
                 return RunRemote(args[1], args[2], args[3], seconds);
             }
+            if (args.Length == 1 && args[0] == "wizard")
+            {
+                return RunWizard();
+            }
             Console.WriteLine("usage: Example.exe device IN.json OUT.json");
             Console.WriteLine("       Example.exe remote URL USER SID SECONDS");
+            Console.WriteLine("       Example.exe wizard");
             return 2;
         }
 
@@ -97,6 +109,50 @@ namespace Example
                 Thread.Sleep(TimeSpan.FromSeconds(seconds));
             }
             return 0;
+        }
+
+        private static int RunWizard()
+        {
+            var page = new BasePage(new[]
+            {
+                DriveVariable(0x205, 0, 0, 1, 2),
+                DriveVariable(0x206, 2, 0, 1, 2),
+                DriveVariable(0x207, 1, 0, 1, 2),
+                DriveVariable(0x208, 2, 0, 1, 2),
+                DriveVariable(0x404, 0),
+                DriveVariable(0x601, 0, 0, 1, 2, 3),
+            });
+            page.NotifyApplyed += (step, vars) => PrintVariables(step.ToString(), vars);
+
+            var stopStep = new StopSettingViewModel(page) { IsUseBrake = true };
+            stopStep.ApplyCommand.Execute(null);
+            Console.WriteLine("brake used: " + page.IsUseBrake);
+
+            var speedStep = new SpeedModeSourceBSettngViewModel(page);
+            if (speedStep.IsValid())
+            {
+                PrintVariables("speed source step", speedStep.SettingVars);
+            }
+            return 0;
+        }
+
+        private static VariableInfo_Iner DriveVariable(int addr, double defaultVal, params double[] items)
+        {
+            return new VariableInfo_Iner
+            {
+                Addr = addr,
+                DefaultVal = defaultVal,
+                Items = new Collection<VariableItem_Iner>(items.Select(v => new VariableItem_Iner { ItemVal = v }).ToList())
+            };
+        }
+
+        private static void PrintVariables(string title, Collection<VariableInfo_Iner> vars)
+        {
+            Console.WriteLine(title + ":");
+            foreach (VariableInfo_Iner info in vars)
+            {
+                Console.WriteLine("  0x" + info.Addr.ToString("X3") + " = " + info.CurentVal);
+            }
         }
 
         private static void PrintModule(string title, Module module)

@@ -26,7 +26,7 @@ namespace RemoteDebugServer
         {
             _log = log;
             _server = new WebSocketServer(IPAddress.Loopback, port);
-            _server.AddWebSocketService<Connection>("/", () => new Connection(this));
+            _server.AddWebSocketService<Connection>("/", connection => connection.Owner = this);
             _server.Start();
         }
 
@@ -161,12 +161,7 @@ namespace RemoteDebugServer
 
         private class Connection : WebSocketBehavior
         {
-            private readonly RemoteDebugServer _owner;
-
-            public Connection(RemoteDebugServer owner)
-            {
-                _owner = owner;
-            }
+            public RemoteDebugServer Owner { get; set; }
 
             public new WebSocketSessionManager Sessions
             {
@@ -180,12 +175,12 @@ namespace RemoteDebugServer
 
             protected override void OnMessage(MessageEventArgs e)
             {
-                _owner.Receive(this, e.Data);
+                Owner.Receive(this, e.Data);
             }
 
             protected override void OnClose(CloseEventArgs e)
             {
-                _owner.Forget(ID);
+                Owner.Forget(ID);
             }
         }
     }

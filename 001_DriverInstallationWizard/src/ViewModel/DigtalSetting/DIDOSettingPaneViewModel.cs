@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DriverInstallationWizard.Pages;
-using DriverInstallationWizard.RefFiles;
 using InoFunctionDiagramControl.Interface;
 
 namespace DriverInstallationWizard.ViewModel.DigtalSetting

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DIDOSettingPage;
 using DriverInstallationWizard.Pages;
 using InoFunctionDiagramControl.Interface;
 

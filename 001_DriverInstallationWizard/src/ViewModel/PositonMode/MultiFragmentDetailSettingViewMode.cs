@@ -153,7 +153,7 @@ namespace DriverInstallationWizard.ViewModel.PositonMode
             set
             {
                 _marginMode = value;
-                OnPropertyChanged("BrakResistorMode");
+                OnPropertyChanged("MarginMode");
             }
         }
 
