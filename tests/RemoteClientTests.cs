@@ -119,15 +119,29 @@ namespace ServoDriveClient.Tests
         }
 
         [Fact]
-        public void CreatingARoomNotifiesTheCreator()
+        public void CreatingARoomRepliesWithTheRoomAndNotifiesTheCreator()
         {
             using (var client = Connect())
             {
                 var notifications = new BlockingCollection<string>();
+                var messages = new BlockingCollection<string>();
                 client.ActivePushMsgMgr.NotificationHandler += (sender, e) => notifications.Add(e.PushMsg);
+                client.OnMessageEvent += messages.Add;
                 Register(client, "u1", "sid-1");
+                var request = new CreateRoomRequestInfo("u1", "customer");
 
-                client.Send(Helper.SerializeToJsonString(new CreateRoomRequestInfo("u1", "customer")));
+                client.Send(Helper.SerializeToJsonString(request));
+
+                string text;
+                do
+                {
+                    text = Next(messages);
+                }
+                while (!text.Contains(request.Id));
+                var reply = (CreateRoomResponseInfo)Helper.DeserializeJsonString<CreateRoomResponseInfo>(text);
+                Assert.False(reply.Content.IsErrorResponse());
+                Assert.False(string.IsNullOrEmpty(reply.Content.Data.RoomId));
+                Assert.Equal(6, reply.Content.Data.RoomPwd.Length);
 
                 var notification = (DebugRoomNotificationInfo)Helper.DeserializeJsonString<DebugRoomNotificationInfo>(Next(notifications));
                 var user = Assert.Single(notification.Content.Data.Users);
