@@ -70,7 +70,11 @@ namespace Example
                 }
             }
 
-            JsonFileWriter.Write(outputPath, device);
+            if (!JsonFileWriter.Write(outputPath, device))
+            {
+                Console.WriteLine("not written to " + outputPath);
+                return 1;
+            }
             Console.WriteLine("written to " + outputPath);
             return 0;
         }

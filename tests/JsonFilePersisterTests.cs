@@ -72,7 +72,8 @@ namespace ServoDriveClient.Tests
             var device = (GenericDevice)JsonFileReader.Read(FileWith(GenericDeviceText));
             device.Comment = "copy";
 
-            JsonFileWriter.Write(path, device);
+            Assert.True(JsonFileWriter.Write(path, device));
+            Assert.False(JsonFileWriter.Write(Path.Combine(_folder, "missing", "device.json"), device));
 
             var copy = Assert.IsType<GenericDevice>(JsonFileReader.Read(path));
             Assert.Equal("copy", copy.Comment);
@@ -84,7 +85,10 @@ namespace ServoDriveClient.Tests
         {
             var path = Path.Combine(_folder, "versions.json");
 
-            JsonFileWriter.Write(path, new[] { new SoftwareVersion { Id = 1, Address = 0x10, Code = "A1" }, new SoftwareVersion { Id = 2, Address = 0x11, Code = "B2" } });
+            var versions = new[] { new SoftwareVersion { Id = 1, Address = 0x10, Code = "A1" }, new SoftwareVersion { Id = 2, Address = 0x11, Code = "B2" } };
+
+            Assert.True(JsonFileWriter.Write(path, versions));
+            Assert.False(JsonFileWriter.Write(Path.Combine(_folder, "missing", "versions.json"), versions));
 
             var saved = JArray.Parse(File.ReadAllText(path));
             Assert.Equal(2, saved.Count);

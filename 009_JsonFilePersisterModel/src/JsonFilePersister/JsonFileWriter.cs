@@ -7,7 +7,7 @@ namespace JsonFilePersister
 
     public static class JsonFileWriter
     {
-        public static void Write(string filePath, Device device)
+        public static bool Write(string filePath, Device device)
         {
             try
             {
@@ -27,18 +27,21 @@ namespace JsonFilePersister
                 {
                     file.Write(jsonFileString);
                 }
+
+                return true;
             }
             catch (Exception ex)
             {
-                // Failures are only printed; callers get no signal that nothing was written.
+                // Failures are printed and reported by the false result.
                 Console.WriteLine(ex.Message);
+                return false;
             }
         }
 
         /// <summary>
-        /// Same delete-then-write sequence as the device overload.
+        /// Same delete-then-write sequence and result as the device overload.
         /// </summary>
-        public static void Write(string filePath, SoftwareVersion[] softwareVersions)
+        public static bool Write(string filePath, SoftwareVersion[] softwareVersions)
         {
             try
             {
@@ -53,10 +56,13 @@ namespace JsonFilePersister
                 {
                     file.Write(jsonFileString);
                 }
+
+                return true;
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                return false;
             }
         }
     }
