@@ -112,6 +112,8 @@ namespace GarreRia.Core.Communication
                     _webSocket.OnOpen -= OnOpen;
                     _webSocket.OnMessage -= OnMessage<MessageEventArgs>;
                     _webSocket.OnError -= OnError<WebSocketSharp.ErrorEventArgs>;
+                    // OnClose is unbound above, so the heartbeat timer is stopped here.
+                    StopHeartTimer();
                     // 关闭
                     _webSocket.Close();
                     _webSocket = null;
