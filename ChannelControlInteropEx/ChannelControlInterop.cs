@@ -47,9 +47,9 @@ unsafe void FinalDispose()
 }
 
 [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool t)
+protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
 {
-    if(t)
+    if(disposing)
     {
         if(m_pProxy != null)
         {

@@ -20,7 +20,7 @@ namespace FFTChannelControlInteropEx
 
         }
 
-        private unsafe void pp()
+        private unsafe void ReleaseProxy()
         {
             if(m_pProxy != null)
             {
@@ -28,7 +28,7 @@ namespace FFTChannelControlInteropEx
             }
         }
 
-        private unsafe void pq()
+        private unsafe void FinalizeProxy()
         {
             if (m_pProxy != null)
             {
@@ -37,10 +37,10 @@ namespace FFTChannelControlInteropEx
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches leave m_pProxy null, so repeated Dispose calls do nothing further.
-            if (t)
+            if (disposing)
             {
                 if (m_pProxy != null)
                 {
@@ -49,7 +49,7 @@ namespace FFTChannelControlInteropEx
             }
             else
             {
-                pq();
+                FinalizeProxy();
             }
         }
         public void Dispose()

@@ -15,14 +15,14 @@ namespace ZenroTor
         {
             m_pCallback = pCallback;
         }
-        private void __dispose_lcxx_user__()
+        private void ReleaseCallback()
         {
             if (m_pCallback != null)
             {
                 m_pCallback = null;
             }
         }
-        private void __dispose_NOlcxx_user__()
+        private void FinalizeCallback()
         {
             if (m_pCallback != null)
             {
@@ -40,15 +40,15 @@ namespace ZenroTor
         /// Either path only nulls the pointer, so disposing twice is a no-op.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool h)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
-            if (h)
+            if (disposing)
             {
-                __dispose_lcxx_user__();
+                ReleaseCallback();
             }
             else
             {
-                __dispose_NOlcxx_user__();
+                FinalizeCallback();
             }
         }
         public void Dispose()

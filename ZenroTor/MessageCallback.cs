@@ -16,14 +16,14 @@ namespace ZenroTor
         {
             m_pCallback = pCallback;
         }
-        private void __dispose_lcxx_user__()
+        private void ReleaseCallback()
         {
             if (m_pCallback != null)
             {
                 m_pCallback = null;
             }
         }
-        private void __dispose_NOlcxx_user__()
+        private void FinalizeCallback()
         {
             if (m_pCallback != null)
             {
@@ -35,15 +35,15 @@ namespace ZenroTor
         /// nothing.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool h)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
-            if (h)
+            if (disposing)
             {
-                __dispose_lcxx_user__();
+                ReleaseCallback();
             }
             else
             {
-                __dispose_NOlcxx_user__();
+                FinalizeCallback();
             }
         }
         public void Dispose()
