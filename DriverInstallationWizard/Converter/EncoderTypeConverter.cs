@@ -28,9 +28,7 @@ namespace DriverInstallationWizard.Converter
                 return null;
             }
 
-            EncoderType res = (EncoderType)int.Parse(parameter.ToString());
-
-            return res;
+            return (EncoderType)int.Parse(parameter.ToString());
 
         }
         #endregion

@@ -201,8 +201,7 @@ namespace GarreRia.Core.Communication
         {
             try
             {
-                MessageEventArgs he = (MessageEventArgs)e;
-                string msg = he.Data;
+                string msg = e.Data;
                 // 添加响应到消息管理队列
                 _responseMsgManager.AddMsg(msg);
                 

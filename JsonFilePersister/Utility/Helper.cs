@@ -21,9 +21,7 @@ namespace JsonFilePersister.Utility
             };
 
             // Formatting.None gives compact single-line output with no indentation.
-            var result = JsonConvert.SerializeObject(obj, Formatting.None, jsonSettings);
-
-            return result;
+            return JsonConvert.SerializeObject(obj, Formatting.None, jsonSettings);
         }
 
         /// <summary>
@@ -42,9 +40,7 @@ namespace JsonFilePersister.Utility
             };
 
             // The result is typed as object, so callers must cast it back to TTargetObject.
-            var result = JsonConvert.DeserializeObject<TTargetObject>(jsonString, jsonSettings);
-
-            return result;
+            return JsonConvert.DeserializeObject<TTargetObject>(jsonString, jsonSettings);
         }
         #endregion Public Methods
     }

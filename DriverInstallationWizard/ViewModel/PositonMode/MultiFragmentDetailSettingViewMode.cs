@@ -59,8 +59,8 @@ namespace DriverInstallationWizard.ViewModel.PositonMode
                 // Fills FragmentIndex with every value from MinVal to MaxVal inclusive. For
                 // example, 1 and 16 give 16 entries; if MinVal exceeds MaxVal the list stays
                 // empty.
-                int n = (int)_varInfoFragmentCount.MinVal;
-                for (int count = (int)_varInfoFragmentCount.MaxVal; n <= count; n++)
+                int maxFragmentCount = (int)_varInfoFragmentCount.MaxVal;
+                for (int n = (int)_varInfoFragmentCount.MinVal; n <= maxFragmentCount; n++)
                 {
                     FragmentIndex.Add(n);
                 }
@@ -92,10 +92,10 @@ namespace DriverInstallationWizard.ViewModel.PositonMode
                 StartFragment = (int)_varInfoStartFragment.DefaultVal;
                 // The start-segment choices span the same inclusive MinVal to MaxVal range as the
                 // segment count.
-                int n1 = (int)_varInfoStartFragment.MinVal;
-                for (int count = (int)_varInfoStartFragment.MaxVal; n1 <= count; n1++)
+                int maxStartFragment = (int)_varInfoStartFragment.MaxVal;
+                for (int n = (int)_varInfoStartFragment.MinVal; n <= maxStartFragment; n++)
                 {
-                    StartFragmentIndex.Add(n1);
+                    StartFragmentIndex.Add(n);
                 }
             }
         }

@@ -1,19 +1,22 @@
 using System.Collections.ObjectModel;
+using System.ComponentModel;
+using DriverInstallationWizard.Pages;
+using InoFunctionDiagramControl.Interface;
 
 namespace DriverInstallationWizard.ViewModel.TorqueMode
 {
     class TorqueCommandLimitSettingViewModel : ViewModelWizardBase
     {
 
-        private Collection<InoFunctionDiagramControl.Interface.VariableItem_Iner> _lstRunMode;
+        private Collection<VariableItem_Iner> _lstRunMode;
 
-        private InoFunctionDiagramControl.Interface.VariableItem_Iner _selectMode;
+        private VariableItem_Iner _selectMode;
 
         private string _imageSource;
 
         private string _notes;
 
-        private InoFunctionDiagramControl.Interface.VariableInfo_Iner _varInfo = new InoFunctionDiagramControl.Interface.VariableInfo_Iner();
+        private VariableInfo_Iner _varInfo = new VariableInfo_Iner();
 
         /// <summary>
         /// This register address is used both to look up the mode choices and to tag the value
@@ -21,14 +24,14 @@ namespace DriverInstallationWizard.ViewModel.TorqueMode
         /// </summary>
         private readonly int ModeAddr = 0x0707;
 
-        public TorqueCommandLimitSettingViewModel(Pages.BasePage basePage)
+        public TorqueCommandLimitSettingViewModel(BasePage basePage)
         {
             _basePage = basePage;
             // The RunModes getter always creates a collection, so in practice only basePage
             // decides whether options are loaded.
             if (RunModes != null && basePage != null)
             {
-                var coll = new System.ComponentModel.BindingList<InoFunctionDiagramControl.Interface.VariableItem_Iner>();
+                var coll = new BindingList<VariableItem_Iner>();
                 _varInfo = basePage.GetVarInfo(ModeAddr);
                 // Addr is set on the returned info so the written entry carries this address.
                 _varInfo.Addr = ModeAddr;
@@ -52,13 +55,13 @@ namespace DriverInstallationWizard.ViewModel.TorqueMode
         /// <summary>
         /// 运行模式选择
         /// </summary>
-        public Collection<InoFunctionDiagramControl.Interface.VariableItem_Iner> RunModes
+        public Collection<VariableItem_Iner> RunModes
         {
             get
             {
                 if (_lstRunMode == null)
                 {
-                    _lstRunMode = new Collection<InoFunctionDiagramControl.Interface.VariableItem_Iner>();
+                    _lstRunMode = new Collection<VariableItem_Iner>();
                 }
                 return _lstRunMode;
             }
@@ -72,7 +75,7 @@ namespace DriverInstallationWizard.ViewModel.TorqueMode
         /// <summary>
         /// 已选模式
         /// </summary>
-        public InoFunctionDiagramControl.Interface.VariableItem_Iner SelectMode
+        public VariableItem_Iner SelectMode
         {
             get { return _selectMode; }
             set

@@ -10,8 +10,7 @@ namespace GarreRia.Core.Communication.DataParser
         /// </summary>
         public object ParseResponseString(string responseString)
         {
-            var plInfo = Utility.Helper.DeserializeJsonString<ProductLinesInfo>(responseString);
-            return plInfo;
+            return Utility.Helper.DeserializeJsonString<ProductLinesInfo>(responseString);
         }
     }
 }

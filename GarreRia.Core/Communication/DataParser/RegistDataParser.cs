@@ -11,8 +11,7 @@ namespace GarreRia.Core.Communication.DataParser
         /// </summary>
         public object ParseResponseString(string responseString)
         {
-            var loginDataInfo = Helper.DeserializeJsonString<RegisterResponseInfo>(responseString);
-            return loginDataInfo;
+            return Helper.DeserializeJsonString<RegisterResponseInfo>(responseString);
         }
     }
 }
